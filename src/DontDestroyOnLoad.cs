@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class DontDestroyOnLoad : MonoBehaviour {
+
+	// Use this for initialization
+	void Awake () {
+		// Keeps this object alive when a new scene is loaded.
+		DontDestroyOnLoad (gameObject);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
