@@ -130,7 +130,7 @@ public class GenerazioneSequenze : MonoBehaviour {
 
 				// Reported only when signed in to Play Games; the result callback does nothing.
 				if (GooglePlayGames.PlayGamesPlatform.Instance.IsAuthenticated())
-					Social.ReportScore(GameController.punteggioMiglioreClassic, "LEADERBOARD_ID_PLACEHOLDER", (bool success) => {
+					Social.ReportScore(GameController.punteggioMiglioreClassic, "YOUR_CLASSIC_LEADERBOARD_ID", (bool success) => {
 					});
 				facebook.SetActive (true);
 				// Incremented before SaveLoad.Salva is called.

@@ -29,42 +29,41 @@ public class ListaSequenzeSimboli : MonoBehaviour {
 	public Sprite[][] arraySequenzeSimboli = new Sprite[32][];
 
 	/// <summary>
-	/// Even slots reference sequenza_1 and odd slots reference sequenza_1i. The slots share those
-	/// two arrays, so changing an element through one slot changes it in every slot of the same
-	/// parity. The other sequenza fields are not referenced here.
+	/// Slot 2k references sequenza_(k+1) and slot 2k+1 references sequenza_(k+1)i, so the 16 pairs
+	/// fill the 32 slots in order.
 	/// </summary>
 	void Awake () {
 		arraySequenzeSimboli[0] = sequenza_1;
 		arraySequenzeSimboli[1] = sequenza_1i;
-		arraySequenzeSimboli[2] = sequenza_1;
-		arraySequenzeSimboli[3] = sequenza_1i;
-		arraySequenzeSimboli[4] = sequenza_1;
-		arraySequenzeSimboli[5] = sequenza_1i;
-		arraySequenzeSimboli[6] = sequenza_1;
-		arraySequenzeSimboli[7] = sequenza_1i;
-		arraySequenzeSimboli[8] = sequenza_1;
-		arraySequenzeSimboli[9] = sequenza_1i;
-		arraySequenzeSimboli[10] = sequenza_1;
-		arraySequenzeSimboli[11] = sequenza_1i;
-		arraySequenzeSimboli[12] = sequenza_1;
-		arraySequenzeSimboli[13] = sequenza_1i;
-		arraySequenzeSimboli[14] = sequenza_1;
-		arraySequenzeSimboli[15] = sequenza_1i;
-		arraySequenzeSimboli[16] = sequenza_1;
-		arraySequenzeSimboli[17] = sequenza_1i;
-		arraySequenzeSimboli[18] = sequenza_1;
-		arraySequenzeSimboli[19] = sequenza_1i;
-		arraySequenzeSimboli[20] = sequenza_1;
-		arraySequenzeSimboli[21] = sequenza_1i;
-		arraySequenzeSimboli[22] = sequenza_1;
-		arraySequenzeSimboli[23] = sequenza_1i;
-		arraySequenzeSimboli[24] = sequenza_1;
-		arraySequenzeSimboli[25] = sequenza_1i;
-		arraySequenzeSimboli[26] = sequenza_1;
-		arraySequenzeSimboli[27] = sequenza_1i;
-		arraySequenzeSimboli[28] = sequenza_1;
-		arraySequenzeSimboli[29] = sequenza_1i;
-		arraySequenzeSimboli[30] = sequenza_1;
-		arraySequenzeSimboli[31] = sequenza_1i;
+		arraySequenzeSimboli[2] = sequenza_2;
+		arraySequenzeSimboli[3] = sequenza_2i;
+		arraySequenzeSimboli[4] = sequenza_3;
+		arraySequenzeSimboli[5] = sequenza_3i;
+		arraySequenzeSimboli[6] = sequenza_4;
+		arraySequenzeSimboli[7] = sequenza_4i;
+		arraySequenzeSimboli[8] = sequenza_5;
+		arraySequenzeSimboli[9] = sequenza_5i;
+		arraySequenzeSimboli[10] = sequenza_6;
+		arraySequenzeSimboli[11] = sequenza_6i;
+		arraySequenzeSimboli[12] = sequenza_7;
+		arraySequenzeSimboli[13] = sequenza_7i;
+		arraySequenzeSimboli[14] = sequenza_8;
+		arraySequenzeSimboli[15] = sequenza_8i;
+		arraySequenzeSimboli[16] = sequenza_9;
+		arraySequenzeSimboli[17] = sequenza_9i;
+		arraySequenzeSimboli[18] = sequenza_10;
+		arraySequenzeSimboli[19] = sequenza_10i;
+		arraySequenzeSimboli[20] = sequenza_11;
+		arraySequenzeSimboli[21] = sequenza_11i;
+		arraySequenzeSimboli[22] = sequenza_12;
+		arraySequenzeSimboli[23] = sequenza_12i;
+		arraySequenzeSimboli[24] = sequenza_13;
+		arraySequenzeSimboli[25] = sequenza_13i;
+		arraySequenzeSimboli[26] = sequenza_14;
+		arraySequenzeSimboli[27] = sequenza_14i;
+		arraySequenzeSimboli[28] = sequenza_15;
+		arraySequenzeSimboli[29] = sequenza_15i;
+		arraySequenzeSimboli[30] = sequenza_16;
+		arraySequenzeSimboli[31] = sequenza_16i;
 	}
 }
