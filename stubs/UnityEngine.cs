@@ -88,9 +88,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public class Behaviour : Component { }
-
-	public class MonoBehaviour : Behaviour {
+	public class MonoBehaviour : Component {
 		internal bool started;
 
 		/// <summary>Calls the named method after that much game time.</summary>
@@ -155,7 +153,7 @@ namespace UnityEngine {
 	public class Sprite : Object { }
 	public class Texture2D : Object { }
 
-	public class AudioSource : Behaviour {
+	public class AudioSource : Component {
 		public AudioClip clip;
 		public void Play() { }
 	}
