@@ -115,7 +115,7 @@ namespace UnityEngine {
 			clock += deltaTime;
 			foreach (var item in GameObject.all.ToArray()) {
 				foreach (var b in item.components.OfType<MonoBehaviour>().ToArray()) {
-					if (!item.activeInHierarchy || !GameObject.all.Contains(item)) break;
+					if (!item.activeInHierarchy) break;
 					if (!b.started) {
 						b.started = true;
 						b.Send("Start");
