@@ -150,6 +150,9 @@ public class GenerazioneSequenze : MonoBehaviour {
 			// delayed Invoke is pending.
 			GameController.contatoreGiocoInCorso = 0;
 			GameController.punteggio++;
+			// The timeout stays disarmed until GeneraSequenzaCasuale deals the next sequence, so time
+			// running out during the transition costs no life.
+			onlyOnceTimer = true;
 
 			//Salviamo le statistiche su quali sequenze sono più facili e quali sono le più ostiche
 

@@ -116,6 +116,9 @@ public class GenerazioneSequenzeRush : MonoBehaviour {
 			SaveLoad.Salva();
 			
 			onlyOnceTimer = true;
+			// A solve or error just before the end leaves a new round pending; it is cancelled so
+			// no sequence is dealt after game over.
+			CancelInvoke();
 			
 			audio.Play();
 			

@@ -52,6 +52,22 @@ public class ClassicoTest : Partita {
 	}
 
 	[Fact]
+	public void IlTempoCheScadeDopoUnaSequenzaRisoltaNonCostaUnaVita(){
+		Sbaglia();
+		Sbaglia();
+		string[] soluzione = Soluzione();
+		for (int i = 0; i < 8; i++) Esegui("tap " + soluzione[i]);
+		GameController.timer = 0.2f;
+
+		Esegui("tap " + soluzione[8]);
+
+		Assert.Equal(1, GameController.punteggio);
+		Assert.Equal(1, GameController.vita);
+		Assert.False(GameController.fineGioco);
+		Assert.True(GameController.timer > 19f);
+	}
+
+	[Fact]
 	public void LaTerzaVitaPersaFinisceLaPartitaUnaVolta(){
 		Risolvi();
 		Sbaglia();

@@ -44,6 +44,20 @@ public class RushTest : Partita {
 	}
 
 	[Fact]
+	public void UnaSequenzaRisoltaAllaFineNonNeDaUnAltra(){
+		string[] soluzione = Soluzione();
+		for (int i = 0; i < 8; i++) Esegui("tap " + soluzione[i]);
+		GameController.timer = 0.2f;
+		int round = GameController.round;
+
+		Esegui("tap " + soluzione[8]);
+
+		Assert.True(GameController.fineGioco);
+		Assert.Equal(1, GameController.punteggio);
+		Assert.Equal(round, GameController.round);
+	}
+
+	[Fact]
 	public void ConTreAvviiLaFineMostraIlRateUsInvecePubblicita(){
 		GameController.contatoreRateUs = 3;
 
