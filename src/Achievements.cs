@@ -251,16 +251,19 @@ public class Achievements : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Reports the achievement as complete and records its id locally.
+	/// Reports the achievement as complete and records its id locally once the report succeeds.
 	/// </summary>
 	private void SbloccaAchievement(string idAchievement){
 		// A progress of 100 is full completion, which unlocks a standard achievement.
 		Social.ReportProgress (idAchievement, 100, (bool success) => {
-		});		
-		
-		// The Contains checks in Update test this set, so adding the id stops it from being chosen
-		// again on the next check. Salva keeps the set across sessions.
-		GameController.achievementsSbloccati.Add (idAchievement);
-		SaveLoad.Salva ();
+			// The Contains checks in Update test this set, so adding the id stops it from being
+			// chosen again on the next check; a failed report is tried again. A report still
+			// pending at the next check is sent twice, so the id is added once. Salva keeps the
+			// set across sessions.
+			if (success && !GameController.achievementsSbloccati.Contains (idAchievement)){
+				GameController.achievementsSbloccati.Add (idAchievement);
+				SaveLoad.Salva ();
+			}
+		});
 	}
 }
