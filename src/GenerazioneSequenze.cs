@@ -116,6 +116,8 @@ public class GenerazioneSequenze : MonoBehaviour {
 			GameController.contatoreGiocoInCorso = 0;
 			//verifico se sono ancora in vita e a seconda di questo procedo di conseguenza
 			if (GameController.vita > 0){
+				// As after a solved sequence, time running out before the next one costs no life.
+				onlyOnceTimer = true;
 				animatorPannelloBottoni.Play("UscitaBottoni");
 				Invoke ("GeneraSequenzaCasuale", 0.3f);
 			}else {

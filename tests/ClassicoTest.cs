@@ -52,8 +52,10 @@ public class ClassicoTest : Partita {
 	}
 
 	[Fact]
-	public void IlTempoCheScadeDopoUnaSequenzaRisoltaNonCostaUnaVita(){
+	public void IlTempoCheScadePrimaDellaSequenzaSeguenteNonCostaUnaVita(){
+		GameController.timer = 0.2f;
 		Sbaglia();
+		Assert.Equal(2, GameController.vita);
 		Sbaglia();
 		string[] soluzione = Soluzione();
 		for (int i = 0; i < 8; i++) Esegui("tap " + soluzione[i]);
