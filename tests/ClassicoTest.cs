@@ -57,11 +57,8 @@ public class ClassicoTest : Partita {
 		Sbaglia();
 		Assert.Equal(2, GameController.vita);
 		Sbaglia();
-		string[] soluzione = Soluzione();
-		for (int i = 0; i < 8; i++) Esegui("tap " + soluzione[i]);
-		GameController.timer = 0.2f;
 
-		Esegui("tap " + soluzione[8]);
+		RisolviAllUltimo();
 
 		Assert.Equal(1, GameController.punteggio);
 		Assert.Equal(1, GameController.vita);

@@ -53,6 +53,14 @@ public abstract unsafe class Partita {
 		foreach (string bottone in Soluzione()) Esegui("tap " + bottone);
 	}
 
+	/// <summary>Solves the sequence with the last tap made when 0.2 s are left.</summary>
+	protected void RisolviAllUltimo(){
+		string[] soluzione = Soluzione();
+		for (int i = 0; i < 8; i++) Esegui("tap " + soluzione[i]);
+		GameController.timer = 0.2f;
+		Esegui("tap " + soluzione[8]);
+	}
+
 	/// <summary>The last button of the solution is never the right first tap.</summary>
 	protected void Sbaglia(){
 		Esegui("tap " + Soluzione()[8]);

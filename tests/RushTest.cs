@@ -45,12 +45,9 @@ public class RushTest : Partita {
 
 	[Fact]
 	public void UnaSequenzaRisoltaAllaFineNonNeDaUnAltra(){
-		string[] soluzione = Soluzione();
-		for (int i = 0; i < 8; i++) Esegui("tap " + soluzione[i]);
-		GameController.timer = 0.2f;
 		int round = GameController.round;
 
-		Esegui("tap " + soluzione[8]);
+		RisolviAllUltimo();
 
 		Assert.True(GameController.fineGioco);
 		Assert.Equal(1, GameController.punteggio);
