@@ -37,7 +37,6 @@ public class GenerazioneSequenze : MonoBehaviour {
 	private Object[] simboliSei;
 	private Object[] simboliSette;
 	private Object[] simboliTutti;
-	private static System.Action<bool> bm;
 	
 	void Awake () {
 		//Prendiamo tutti i simboli che sono sotto forma di sprite
