@@ -5,11 +5,11 @@ public class MostraAdRateUs : MonoBehaviour {
 	public GameObject rateUs;
 	public Animator animatorRateUs;
 	
-	private AdmobVNTIS_Interstitial x;
+	private AdmobVNTIS_Interstitial interstitialScript;
 	
 	void Awake() {
 		// Found by object name. That object must exist in the scene.
-		x = (AdmobVNTIS_Interstitial)GameObject.Find("AdmobVNTISInterstitialObject").GetComponent("AdmobVNTIS_Interstitial");
+		interstitialScript = (AdmobVNTIS_Interstitial)GameObject.Find("AdmobVNTISInterstitialObject").GetComponent("AdmobVNTIS_Interstitial");
 	}
 	
 	// Chiamata nella gestione Game Over del gioco.
@@ -40,7 +40,7 @@ public class MostraAdRateUs : MonoBehaviour {
 	}
 	
 	public void MostraInterstitial() {
-		x.showInterstitial();
+		interstitialScript.showInterstitial();
 		GameController.contatoreInterstitial = 0;
 	}
 }
