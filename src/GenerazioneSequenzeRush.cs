@@ -103,8 +103,7 @@ public class GenerazioneSequenzeRush : MonoBehaviour {
 		    {
 				// The stored best is posted, not this game's score. It is posted only when signed
 				// in, and the result is ignored.
-				int scoreToPost = GameController.punteggioMiglioreRush;
-				Social.ReportScore(scoreToPost, "YOUR_RUSH_LEADERBOARD_ID", (bool success) => {});
+				Social.ReportScore(GameController.punteggioMiglioreRush, "YOUR_RUSH_LEADERBOARD_ID", (bool success) => {});
 		    }
 			
 			facebook.SetActive(true);
