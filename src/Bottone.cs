@@ -77,7 +77,7 @@ public class Bottone : MonoBehaviour {
 		// Only the first tap per round is judged, right or wrong. Later taps are ignored until the
 		// round changes.
 		if (onlyOnceToccato) {
-			//Inizio ifone -- OnlyOnceToccato import perch√® dopo un errore, continuava ad entrare in un if, e per due volte quindi mi contava anche 2 punti
+			//Inizio ifone -- OnlyOnceToccato import perchè dopo un errore, continuava ad entrare in un if, e per due volte quindi mi contava anche 2 punti
 			if(GameController.famigliaSequenzaAttuale == 0){
 				if(numeroDelBottone == GameController.sequenzaNumeriOrdinata[GameController.contatoreGiocoInCorso])
 				{
